@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace GspServer
+{
+    public class B2cl
+    {
+        public string pos { get; set; }
+        public List<Inv> inv { get; set; }
+        public string error_msg { get; set; }
+        public string error_cd { get; set; }
+    } 
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Threading.Tasks;
+
+namespace GspServer
+{
+  public class GSTR2AService : IGSTR2AService
+  {
+    public string BaseUrl { get; set; }
+
+    public GSTR2AService()
+    {
+
+    }
+
+    public async Task<Response<List<B2b>>> B2B(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<B2b>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=B2B&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<B2b>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.b2b;
+      }
+      return obj;
+    }
+    public async Task<Response<List<Cdnr>>> CDN(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<Cdnr>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=CDN&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Cdnr>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.cdn;
+      }
+      return obj;
+    }
+
+
+    public async Task<Response<List<Impg>>> IMPG(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<Impg>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=IMPG&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Impg>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.impg;
+      }
+      return obj;
+    }
+
+    public async Task<Response<List<Impgsez>>> IMPGSEZ(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<Impgsez>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=IMPGSEZ&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Impgsez>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.impgsez;
+      }
+      return obj;
+    }
+    public async Task<Response<List<Isd>>> ISD(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<Isd>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=ISD&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Isd>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.isd;
+      }
+      return obj;
+    }
+
+    public async Task<Response<List<Tc>>> TCS(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<Tc>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=TCS&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Tc>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.tcs;
+      }
+      return obj;
+    }
+    public async Task<Response<List<Td>>> TDS(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<Td>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=TDS&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Td>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.tds;
+      }
+      return obj;
+    }
+    public async Task<Response<List<B2b>>> B2BA(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<B2b>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=B2BA&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<B2b>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.b2ba;
+      }
+      return obj;
+    }
+
+    public async Task<Response<List<Cdnr>>> CDNA(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<List<Cdnr>>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=CDNA&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Cdnr>>>(res);
+        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = GSTR2A.cdna;
+      }
+      return obj;
+    }
+  }
+}

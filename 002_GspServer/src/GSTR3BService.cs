@@ -1,0 +1,61 @@
+using GspServer.Auto;
+using System.IO;
+using System.Net;
+using System.Threading.Tasks;
+
+namespace GspServer
+{
+  public class GSTR3BService : IGSTR3BService
+  {
+    public GSTR3BService()
+    {
+
+    }
+    public string BaseUrl { get; set; }
+
+    public async Task<Response<GSTR3B>> GSTR3B(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<GSTR3B>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v0.3/returns/gstr3b?action=RETSUM&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<GSTR3B>>(res);
+        var GSTR3B = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR3B>(res);
+        obj.data = GSTR3B;
+      }
+      return obj;
+    }
+
+    public async Task<Response<GSTR3BAutoCalc>> AUTOLIAB(string aspid, string password, string gstin, string username, string ret_period, string authtoken)
+    {
+      var obj = new Response<GSTR3BAutoCalc>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr3b?action=AUTOLIAB&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.GetApi(request);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<GSTR3BAutoCalc>>(res);
+        var GSTR3BAutoCalc = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR3BAutoCalc>(res);
+        obj.data = GSTR3BAutoCalc;
+      }
+      return obj;
+    }
+
+    public async Task<Response<GSTR3B>> RETSAVE(string aspid, string password, string gstin, string username, string ret_period, string authtoken, string Content)
+    {
+      var obj = new Response<GSTR3B>();
+      System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/v2.0/returns/gstr3b?action=RETSAVE&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var res = await Util.PutApi(request, Content);
+      if (res != "")
+      {
+        obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<GSTR3B>>(res);
+      }
+      return obj;
+    }
+
+   
+  }
+}
