@@ -218,10 +218,10 @@ namespace DateValidation
             {
                 MessageBox.Show("Invaid Date", "ERROR INFO", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 Grd[IntColumnIndex, IntRowIndex].Value = System.DateTime.Today.ToString("dd/MM/yyyy");
-                // Selects row 1 and moves the current cell to its first column. This throws if the
-                // grid has fewer than two rows.
-                Grd.Rows[1].Selected = true;
-                Grd.CurrentCell = Grd.Rows[1].Cells[0];
+                // Selects the checked cell's row and returns the current cell to it, so the user
+                // can correct the entry at once.
+                Grd.Rows[IntRowIndex].Selected = true;
+                Grd.CurrentCell = Grd.Rows[IntRowIndex].Cells[IntColumnIndex];
                 Grd.EditMode = DataGridViewEditMode.EditOnEnter;
             }
         }
