@@ -42,7 +42,10 @@ namespace GspServer
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v1.0/authenticate?action=REFRESHTOKEN&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&AuthToken=" + WebUtility.UrlEncode(AuthToken));
             var res = await Util.GetApi(request);
             if (res != "")
+            {
                 obj = JsonConvert.DeserializeObject<Response<AuthToken>>(res);
+                obj.data = JsonConvert.DeserializeObject<AuthToken>(res);
+            }
             return obj;
 
         }

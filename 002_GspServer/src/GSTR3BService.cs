@@ -47,7 +47,7 @@ namespace GspServer
     {
       var obj = new Response<GSTR3B>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/v2.0/returns/gstr3b?action=RETSAVE&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr3b?action=RETSAVE&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
       var res = await Util.PutApi(request, Content);
       if (res != "")
       {

@@ -1,0 +1,44 @@
+using System;
+using GspServer;
+using GspStub;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// One GSP stand-in, started in-process on a free port, for every test that talks to it.
+    /// </summary>
+    public class GspStubFixture : IDisposable
+    {
+        public const string AspId = "asp-stub", AspPassword = "asp-secret", Otp = "575757";
+        public const string Supplier = "27AAACB1234C1Z5", SupplierUser = "supplier";
+        public const string Buyer = "29AAACR5678D1Z2", BuyerUser = "buyer";
+
+        public GspStubServer Server { get; } = new GspStubServer();
+
+        public GspStubFixture()
+        {
+            Server.Start();
+        }
+
+        /// <summary>
+        /// Signs a taxpayer in by OTP and gives the auth token.
+        /// </summary>
+        public string SignIn(string gstin, string username)
+        {
+            var auth = new AuthService(Server.BaseUrl);
+            auth.SentOTP(AspId, AspPassword, gstin, username).Wait();
+            return auth.VerifyOTP(AspId, AspPassword, gstin, username, Otp).Result.data.auth_token;
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    [CollectionDefinition("GspStub")]
+    public class GspStubCollection : ICollectionFixture<GspStubFixture>
+    {
+    }
+}
