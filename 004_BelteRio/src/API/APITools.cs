@@ -59,7 +59,7 @@ namespace BelteRio.API {
 			if (string.IsNullOrEmpty(response.Content))
 				APILogResult = SetAPITxnLogArgs(APIAction, false, response.ErrorMessage ?? "No response obtained from API", string.Empty, string.Empty);
 			if (response.Content.Contains("\"status_cd\":\"0\"") || response.Content.Contains("ProcessStatus\":2")) {
-				RespGSPErr jsonRespGSPErrPl = JsonConvert.DeserializeObject<RespGSPErr>(response.Content);
+				GspServer.Response<object> jsonRespGSPErrPl = JsonConvert.DeserializeObject<GspServer.Response<object>>(response.Content);
 				APILogResult = SetAPITxnLogArgs(APIAction, false, details, jsonRespGSPErrPl.error.message, string.Empty);
 				APILogResult.ErrorDetails = new List<RespErrDetailsPl>() { new RespErrDetailsPl() { ErrorCode = jsonRespGSPErrPl.error.error_cd, ErrorMessage = jsonRespGSPErrPl.error.message } };
 				return APILogResult;
@@ -124,7 +124,7 @@ namespace BelteRio.API {
 			return APILogResult ?? new APITxnLogArgs() { IsSuccess = true, ApiAction = APIAction };
 		}
 
-		public static APITxnLogArgs SetAPITxnLogArgs(string ApiAction, bool isSuccess, string ErrorMsg, string ErrorCode, string ErrInfo) {
+		public static APITxnLogArgs SetAPITxnLogArgs(string ApiAction, bool isSuccess, string ErrorMsg, string ErrorCode = "", string ErrInfo = "") {
 			APITxnLogArgs APILogResult = new APITxnLogArgs();
 
 			// This is a local timestamp taken from DateTime.Now.

@@ -23,13 +23,13 @@ namespace BelteRio.API
     /// </summary>
     public static DateTime FYStartDate(string strFY)
     {
-      return DateTime.ParseExact("04/04/" + strFY.Substring(0, 4), "dd/MM/yyyy", (IFormatProvider) null);
+      return DateTime.ParseExact("01/04/" + strFY.Substring(0, 4), "dd/MM/yyyy", (IFormatProvider) null);
     }
 
     public static DateTime FYEndDate(string strFY)
     {
       // Characters 5 to 8 are the second year, so the input needs at least nine characters.
-      return DateTime.ParseExact("30/03/" + strFY.Substring(5, 4), "dd/MM/yyyy", (IFormatProvider) null);
+      return DateTime.ParseExact("31/03/" + strFY.Substring(5, 4), "dd/MM/yyyy", (IFormatProvider) null);
     }
 
     public static eInvoiceAPISetting LoadAPISetting(string FileName = "E_InvoiceApiSetting.json")

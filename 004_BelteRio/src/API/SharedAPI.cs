@@ -17,6 +17,31 @@ namespace BelteRio.API
     /// </summary>
     public static class SharedAPI
     {
+        #region Constants
+        public const string NA = "NA";
+        public const string StrApiNoOutcome = "No outcome from API";
+        public const string StrApiSuccess = "API call successful";
+        public const string StrApiGetSuccess = "API Get call successful";
+        public const string StrApiRespJsonDataError = "Error reading the data of the API response";
+        public const string ErrCodeSeparator = ": ";
+        public const string UrlSep = "/";
+        // Matched against apiMethod's segments to pick each call's base URL.
+        public const string UrlCmnPostEwb = "eiewb/";
+        public const string UrlCmnCancelEwb = "ewayapi";
+        public const string UrlUserAuth = "/eivital/";
+        public const string UrlGetIRN = "/eiewb/";
+        public const string JsonLogsFolder = "JsonLogs";
+        public const string JsonLogsPath = JsonLogsFolder + "/";
+        public const string FnSeparator = "_";
+        public const string FnDtFormat = "yyyyMMddHHmmss";
+        public const string FnEinvPayload = ".json";
+        /// <summary>
+        /// The ErrCode ScanAPIResponse sets once it has refreshed an expired token: the call is
+        /// then sent again.
+        /// </summary>
+        public const string Key_ApiCurrToken = "Auth Token Refreshed";
+        #endregion
+
         #region Action API Methods
         public static async Task<TxnRespWithObj<string>> PostAPIAsync(eInvoiceSession EinvSession, String UrlSegments, String JsonPayload)
         {
@@ -143,7 +168,7 @@ namespace BelteRio.API
             return await PostAPIAsync(EinvSession, UrlSegments, JsonPayload);
         }
 
-        public static async Task<TxnRespWithObj<string>> GetApiAsync(eInvoiceSession EinvSession, String UrlSegments, String ApiAction, Dictionary<string, string> dictionary)
+        public static async Task<TxnRespWithObj<string>> GetApiAsync(eInvoiceSession EinvSession, String UrlSegments, String ApiAction, Dictionary<string, string> dictionary = null)
         {
             String ApiOutcomeMsg = NA;
             String TargetUrl = NA;

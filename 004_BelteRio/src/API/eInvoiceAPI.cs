@@ -44,6 +44,7 @@ namespace BelteRio.API
             }
             else
             {
+                eInvSession.StartingRefreshAuthTokenInvoke();
                 string ReqUri = eInvSession.eInvApiSetting.AuthUrl.ToLower() + apiMethod.AccessToken;
                 var client = new RestClient(ReqUri);
 
@@ -59,7 +60,7 @@ namespace BelteRio.API
 
                 RestRequest request = new RestRequest(Method.POST);
 
-                eInvSession.AddApiHeaders(request, addContentType: true);
+                eInvSession.AddApiHeaders(request, IsAuthApi: true);
 
                 eInvAuthReq.UserName = eInvSession.eInvApiLoginDetails.UserName;
                 eInvAuthReq.ForceRefreshAccessToken = ForceRefreshAccessToken;
@@ -723,6 +724,14 @@ namespace BelteRio.API
             request.AddHeader(apiRequestHeaders.AspPassword, eInvSession.eInvApiSetting.AspPassword);
             request.AddHeader(apiRequestHeaders.ContentType, apiRequestHeaders.ApplicationJson);
             request.RequestFormat = DataFormat.Json;
+            request.AddQueryParameter(apiQueryStringKeys.UpiId, UpiId);
+            request.AddQueryParameter(apiQueryStringKeys.PayeeName, PayeeName);
+            request.AddQueryParameter(apiQueryStringKeys.BankAc, BankAc);
+            request.AddQueryParameter(apiQueryStringKeys.Ifsc, Ifsc);
+            request.AddQueryParameter(apiQueryStringKeys.InvNo, InvNo);
+            request.AddQueryParameter(apiQueryStringKeys.InvDt, InvDt);
+            request.AddQueryParameter(apiQueryStringKeys.InvAmt, InvAmt.ToString(CultureInfo.InvariantCulture));
+            request.AddQueryParameter(apiQueryStringKeys.QrCodeSize, QrCodeSize.ToString());
 
 
             // The response bytes must be a GDI+-readable image. Anything else throws in the Bitmap

@@ -87,6 +87,20 @@ namespace BelteRio.API
             return res;
         }
 
+        /// <summary>
+        /// Sets the IRP without reloading the login details, once a token has been obtained for it.
+        /// </summary>
+        public void Setirp(int SelIrp)
+        {
+            _selIrp = SelIrp;
+            RefreshAuthTokenCompletedInvoke(SelIrp);
+        }
+
+        internal void StartingRefreshAuthTokenInvoke()
+        {
+            StartingRefreshAuthToken?.Invoke(this, null);
+        }
+
         internal void RefreshAuthTokenCompletedInvoke(int SelIrp)
         {
             RefreshAuthTokenCompleted?.Invoke(this, new AuthTokenEventArg() { SelIrp = SelIrp });
