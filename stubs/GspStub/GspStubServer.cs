@@ -1,7 +1,7 @@
 // Stand-in for a GST Suvidha Provider (GSP) server, which can't be had here. It serves the
-// taxpayer return API on HttpListener at 127.0.0.1, signs in by the OTP named in settings.json,
-// keeps what is saved in memory and answers from that; what it has no source for it reads from
-// the documents in data/.
+// taxpayer return API and the e-invoice / e-way bill API on HttpListener at 127.0.0.1, signs in
+// by the OTP and the users named in settings.json, keeps what is saved and generated in memory
+// and answers from that; what it has no source for it reads from the documents in data/.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +10,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace GspStub
@@ -47,6 +48,7 @@ namespace GspStub
             BaseUrl = "http://127.0.0.1:" + port;
             listener.Prefixes.Add(BaseUrl + "/");
             listener.Start();
+            WritePublicKey();
             new Thread(Listen) { IsBackground = true }.Start();
         }
 
@@ -76,7 +78,7 @@ namespace GspStub
                 {
                     reply = Route(context.Request, body);
                 }
-                byte[] bytes = reply as byte[] ?? Encoding.UTF8.GetBytes(reply.ToString());
+                byte[] bytes = reply as byte[] ?? Encoding.UTF8.GetBytes(((JToken)reply).ToString(Formatting.None));
                 context.Response.ContentType = reply is byte[] ? "image/png" : "application/json";
                 context.Response.ContentLength64 = bytes.Length;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -95,7 +97,9 @@ namespace GspStub
             string path = request.Url.AbsolutePath;
             if (path.StartsWith("/taxpayerapi/dec/"))
                 return Taxpayer(path.Split('/').Last(), request.QueryString, body);
-            return GspError("404", "No such API: " + path);
+            if (request.Headers["aspid"] != (string)Settings["aspid"] || request.Headers["password"] != (string)Settings["password"])
+                return GspError("AUT4033", "Invalid ASP id or password");
+            return EInvoice(path.ToLower(), request, body);
         }
 
         /// <summary>

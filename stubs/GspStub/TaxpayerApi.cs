@@ -13,6 +13,7 @@ namespace GspStub
         {
             public string Gstin, UserName;
             public DateTime Expires;
+            public byte[] Sek;
         }
 
         readonly Dictionary<string, string> otps = new Dictionary<string, string>();
@@ -91,6 +92,8 @@ namespace GspStub
                 case "gstr9 CALRCDS":
                     gstr9Records[key] = DataDocument("gstr9.json");
                     return Ok(new JObject { ["reference_id"] = Guid.NewGuid().ToString("N") });
+                case "einvoice EINV":
+                    return EInvoiceSection(gstin, q["ret_period"], q["sec"]);
                 case "gstr9 RECORDS":
                     JToken records;
                     return gstr9Records.TryGetValue(key, out records) ? Ok((JObject)records.DeepClone())

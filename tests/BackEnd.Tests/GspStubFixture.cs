@@ -1,4 +1,5 @@
 using System;
+using BelteRio.API;
 using GspServer;
 using GspStub;
 using Xunit;
@@ -29,6 +30,23 @@ namespace BackEnd.Tests
             var auth = new AuthService(Server.BaseUrl);
             auth.SentOTP(AspId, AspPassword, gstin, username).Wait();
             return auth.VerifyOTP(AspId, AspPassword, gstin, username, Otp).Result.data.auth_token;
+        }
+
+        /// <summary>
+        /// An e-invoice session on the stand-in, with its settings and login given in code.
+        /// </summary>
+        public eInvoiceSession EInvoiceSession(string gstin = Supplier, string user = "supplier_api", string gspName = "GSP stand-in")
+        {
+            eInvoiceSession.GspApiBaseUrl = Server.BaseUrl;
+            return new eInvoiceSession(false, false)
+            {
+                eInvApiSetting = new eInvoiceAPISetting
+                {
+                    GSPName = gspName, AspUserId = AspId, AspPassword = AspPassword,
+                    BaseUrl = Server.BaseUrl, AuthUrl = Server.BaseUrl, EwbByIRN = Server.BaseUrl, CancelEwbUrl = Server.BaseUrl,
+                },
+                eInvApiLoginDetails = new eInvoiceAPILoginDetails { IRP = 1, GSTIN = gstin, UserName = user, Password = "einv-secret" },
+            };
         }
 
         public void Dispose()
