@@ -33,6 +33,7 @@ namespace GspStub
         readonly RSACryptoServiceProvider signingKey = new RSACryptoServiceProvider(2048);
         readonly Dictionary<string, Session> einvTokens = new Dictionary<string, Session>();
         readonly Dictionary<string, Invoice> invoices = new Dictionary<string, Invoice>();
+        readonly DateTime started = DateTime.Now;
         long lastAckNo = 112410000000000, lastEwbNo = 341000000000;
 
         /// <summary>
@@ -273,8 +274,6 @@ namespace GspStub
                 ["CertExpiryDate"] = started.AddYears(1).ToString(DateFormat, CultureInfo.InvariantCulture),
             };
         }
-
-        readonly DateTime started = DateTime.Now;
 
         /// <summary>
         /// A PNG of the QR code of the UPI payment text built from the query.
