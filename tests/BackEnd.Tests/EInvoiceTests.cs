@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -90,6 +92,10 @@ namespace BackEnd.Tests
             var fromJson = eInvoiceAPI.GenIRNAsync(session, JsonConvert.SerializeObject(Invoice("GEN-2"))).Result;
             Assert.True(fromJson.IsSuccess, fromJson.TxnOutcome);
             Assert.Equal("GEN-2", fromJson.RespObj.ExtractedSignedQrCode.DocNo);
+
+            var logged = eInvoiceAPI.GenIRNAsync(session, Invoice("GEN-3"), 0, true).Result;
+            Assert.True(logged.IsSuccess, logged.TxnOutcome);
+            Assert.Contains(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + SharedAPI.JsonLogsFolder), f => File.ReadAllText(f).Contains("\"GEN-3\""));
         }
 
         [Fact]

@@ -157,12 +157,12 @@ namespace BelteRio.API
             String JsonPayload = JsonConvert.SerializeObject(ApiJsonPayload, Formatting.Indented);
             if (LogPayload)
             {
-                // The file name is built from the user name, the URL segment and the local time,
-                // so any characters in UrlSegments become part of the file name.
+                // The file name is built from the user name, the URL segment and the local time;
+                // the segment's UrlSep becomes FnSeparator so the file stays in JsonLogs.
                 if (!Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + JsonLogsFolder))
                     Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + JsonLogsFolder);
                 File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + JsonLogsPath
-                    + EinvSession.eInvApiLoginDetails.UserName + FnSeparator + UrlSegments + FnSeparator
+                    + EinvSession.eInvApiLoginDetails.UserName + FnSeparator + UrlSegments.Replace(UrlSep, FnSeparator) + FnSeparator
                     + DateTime.Now.ToString(FnDtFormat) + FnEinvPayload, JsonPayload);
             }
             return await PostAPIAsync(EinvSession, UrlSegments, JsonPayload);
@@ -354,7 +354,7 @@ namespace BelteRio.API
                 if (!Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + JsonLogsFolder))
                     Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + JsonLogsFolder);
                 File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + JsonLogsPath
-                    + EinvSession.eInvApiLoginDetails.UserName + FnSeparator + UrlSegments + FnSeparator
+                    + EinvSession.eInvApiLoginDetails.UserName + FnSeparator + UrlSegments.Replace(UrlSep, FnSeparator) + FnSeparator
                     + DateTime.Now.ToString(FnDtFormat) + FnEinvPayload, JsonPayload);
             }
             return await PostAPIWithActionAsync(EinvSession, UrlSegments, Action, JsonPayload);
