@@ -85,8 +85,11 @@ namespace GspStub
             }
             catch (Exception ex)
             {
+                // A request it can't read is refused in the form of the API it was sent to.
                 context.Response.StatusCode = 500;
-                byte[] bytes = Encoding.UTF8.GetBytes(ex.Message);
+                context.Response.ContentType = "application/json";
+                JObject refusal = context.Request.Url.AbsolutePath.StartsWith("/taxpayerapi/") ? GspError("SYS500", ex.Message) : Refused("500", ex.Message);
+                byte[] bytes = Encoding.UTF8.GetBytes(refusal.ToString(Formatting.None));
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             }
             context.Response.Close();
