@@ -19,7 +19,7 @@ namespace GspServer
     {
       var obj = new Response<List<B2b>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=B2B&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=B2B&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -33,7 +33,7 @@ namespace GspServer
     {
       var obj = new Response<List<Cdnr>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=CDN&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=CDN&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -49,7 +49,7 @@ namespace GspServer
     {
       var obj = new Response<List<Impg>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=IMPG&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=IMPG&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -64,7 +64,7 @@ namespace GspServer
     {
       var obj = new Response<List<Impgsez>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=IMPGSEZ&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=IMPGSEZ&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -78,7 +78,7 @@ namespace GspServer
     {
       var obj = new Response<List<Isd>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=ISD&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=ISD&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -93,7 +93,7 @@ namespace GspServer
     {
       var obj = new Response<List<Tc>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=TCS&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=TCS&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -107,7 +107,7 @@ namespace GspServer
     {
       var obj = new Response<List<Td>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=TDS&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=TDS&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -121,7 +121,7 @@ namespace GspServer
     {
       var obj = new Response<List<B2b>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=B2BA&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=B2BA&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -136,7 +136,7 @@ namespace GspServer
     {
       var obj = new Response<List<Cdnr>>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=CDNA&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr2a?action=CDNA&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {

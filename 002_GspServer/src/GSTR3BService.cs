@@ -17,7 +17,7 @@ namespace GspServer
     {
       var obj = new Response<GSTR3B>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v0.3/returns/gstr3b?action=RETSUM&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v0.3/returns/gstr3b?action=RETSUM&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -32,7 +32,7 @@ namespace GspServer
     {
       var obj = new Response<GSTR3BAutoCalc>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr3b?action=AUTOLIAB&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr3b?action=AUTOLIAB&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -47,7 +47,7 @@ namespace GspServer
     {
       var obj = new Response<GSTR3B>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr3b?action=RETSAVE&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v2.0/returns/gstr3b?action=RETSAVE&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.PutApi(request, Content);
       if (res != "")
       {

@@ -18,7 +18,7 @@ namespace GspServer
     {
       var obj = new Response<GSTR9>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v1.1/returns/gstr9?action=CALRCDS&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v1.1/returns/gstr9?action=CALRCDS&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {
@@ -33,7 +33,7 @@ namespace GspServer
     {
       var obj = new Response<GSTR9>();
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v1.1/returns/gstr9?action=RECORDS&aspid=" + aspid + "&password=" + password + "&gstin=" + gstin + "&username=" + username + "&ret_period=" + ret_period + "&authtoken=" + authtoken);
+      var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/taxpayerapi/dec/v1.1/returns/gstr9?action=RECORDS&aspid=" + WebUtility.UrlEncode(aspid) + "&password=" + WebUtility.UrlEncode(password) + "&gstin=" + WebUtility.UrlEncode(gstin) + "&username=" + WebUtility.UrlEncode(username) + "&ret_period=" + WebUtility.UrlEncode(ret_period) + "&authtoken=" + WebUtility.UrlEncode(authtoken));
       var res = await Util.GetApi(request);
       if (res != "")
       {

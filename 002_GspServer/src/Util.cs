@@ -41,13 +41,17 @@ namespace GspServer
               }
             }
           }
+          else
+          {
+            throw;
+          }
         }
 
         return result;
       }
-      catch (Exception ex)
+      catch (Exception)
       {
-        return ex.ToString();
+        throw;
       }
 
     }
@@ -85,12 +89,16 @@ namespace GspServer
               }
             }
           }
+          else
+          {
+            throw;
+          }
         }
         return result;
       }
-      catch (Exception ex)
+      catch (Exception)
       {
-        return ex.ToString();
+        throw;
       }
 
     }
@@ -128,12 +136,16 @@ namespace GspServer
               }
             }
           }
+          else
+          {
+            throw;
+          }
         }
         return result;
       }
-      catch (Exception ex)
+      catch (Exception)
       {
-        return ex.ToString();
+        throw;
       }
 
     }

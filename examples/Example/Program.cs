@@ -14,7 +14,7 @@ namespace Example
     public static class Program
     {
         // The stand-in's ASP, OTP and taxpayers, as its settings.json names them.
-        const string AspId = "asp-stub", AspPassword = "asp-secret", Otp = "575757";
+        const string AspId = "asp-stub", AspPassword = "asp&secret", Otp = "575757";
         const string Seller = "27AAACB1234C1Z5", SellerUser = "supplier", Buyer = "29AAACR5678D1Z2";
 
         public static void Main(string[] args)

@@ -173,6 +173,7 @@ namespace BackEnd.Tests
             Assert.Equal(period, auto.ret_period);
             Assert.Equal(150000, auto.osup_3_1a.subtotal.txval);
             Assert.Equal(4500, auto.osup_3_1a.det.tbl4a.camt);
+            Assert.Equal(2000.5, auto.osup_3_1c.det.tbl4b.txval);
             Assert.Equal(9000, auto.inter_sup.osup_unreg_3_2.det.tbl7b_1[0].iamt);
         }
 

@@ -11,7 +11,7 @@ namespace BackEnd.Tests
     /// </summary>
     public class GspStubFixture : IDisposable
     {
-        public const string AspId = "asp-stub", AspPassword = "asp-secret", Otp = "575757";
+        public const string AspId = "asp-stub", AspPassword = "asp&secret", Otp = "575757";
         public const string Supplier = "27AAACB1234C1Z5", SupplierUser = "supplier";
         public const string Buyer = "29AAACR5678D1Z2", BuyerUser = "buyer";
 

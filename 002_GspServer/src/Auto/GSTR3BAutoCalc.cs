@@ -183,7 +183,7 @@ namespace GspServer.Auto
         /// <summary>
         /// Taxable value
         /// </summary>
-        public int txval { get; set; }
+        public double txval { get; set; }
     }
 
     /// <summary>
@@ -242,7 +242,7 @@ namespace GspServer.Auto
         /// <summary>
         /// Taxable value
         /// </summary>
-        public int txval { get; set; }
+        public double txval { get; set; }
     }
 
     /// <summary>
