@@ -32,10 +32,10 @@ namespace SolroNor
             }
             catch (Exception ex)
             {
-                // Retries the parse on the string as it stands when the catch runs; if this call
-                // throws as well, the exception leaves the method before the log lines run.
+                // Retries the parse on the string as it stands when the catch runs; if that fails
+                // too, the error is logged and the default date is returned.
                 IFormatProvider culture = new CultureInfo(Define.SPEQTaliveCULTURE, true);
-                dt = DateTime.ParseExact(date, Define.DATE_TIME_SPICE, culture);
+                DateTime.TryParseExact(date, Define.DATE_TIME_SPICE, culture, DateTimeStyles.None, out dt);
 
                 #region LOG ERROR
                 string errorLog = String.Format(Define.UNHANDLE_EXCEPTION, ex.Message, System.Environment.NewLine, ex.StackTrace, System.Environment.NewLine, DateTime.Now, System.Environment.NewLine);

@@ -11,6 +11,7 @@ namespace BackEnd.Tests
         {
             Assert.Equal(new DateTime(2024, 3, 5), Utility.GetFormatedDate("05/03/2024"));
             Assert.Equal(new DateTime(2024, 3, 5), Utility.GetFormatedDate("05-03-2024"));
+            Assert.Equal(default(DateTime), Utility.GetFormatedDate("31/02/2024"));
             Assert.Equal("05-03-2024", Utility.GetDateInddMMyyyy("2024-03-05"));
         }
 
