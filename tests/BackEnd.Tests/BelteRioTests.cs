@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using BelteRio.API;
 using Newtonsoft.Json;
 using Xunit;
@@ -32,6 +33,10 @@ namespace BackEnd.Tests
             Assert.Equal("second", Shared.LoadAPILoginDetails(2, loginFile).UserName);
             Assert.Equal(3, Shared.LoadAPILoginDetails(3, loginFile).IRP);
             Assert.Null(Shared.LoadAPILoginDetails(3, loginFile).UserName);
+
+            string newFile = TempFile();
+            Shared.SaveAPILoginDetails(new eInvoiceAPILoginDetails { IRP = 1, UserName = "first" }, newFile);
+            Assert.Equal("first", Shared.LoadAPILoginDetails(1, newFile).UserName);
         }
 
         [Fact]
@@ -63,6 +68,10 @@ namespace BackEnd.Tests
             session.CancleApiTxn = true;
             session.CancelApiMsg = "closing";
             Assert.Equal("API transaction cancled because, closing", session.StartAPITxn().Result.TxnOutcome);
+
+            var request = new RestSharp.RestRequest();
+            session.AddApiHeaders(request);
+            Assert.Contains("charset=UTF-8", ((string)request.Parameters.Single(p => p.Name == "Accept").Value).Split(';'));
         }
 
         [Fact]

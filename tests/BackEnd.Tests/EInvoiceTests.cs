@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading.Tasks;
 using BelteRio.API;
 using GspServer;
 using Newtonsoft.Json;
@@ -38,6 +41,34 @@ namespace BackEnd.Tests
                 ValDtls = new ValDtls { AssVal = 1000, IgstVal = 180, TotInvVal = 1180 },
             };
         }
+
+        /// <summary>
+        /// A server on a free port that answers every request with the status and body given.
+        /// </summary>
+        static string Answering(int status, string body)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url + "/");
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (true)
+                {
+                    var context = await listener.GetContextAsync();
+                    context.Response.StatusCode = status;
+                    byte[] bytes = Encoding.UTF8.GetBytes(body);
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+            });
+            return url;
+        }
+
+        const string GatewayPage = "<html><body>Bad Gateway</body></html>", NoData = "{\"Status\":1,\"Data\":null}";
 
         eInvoiceSession SignedIn()
         {
@@ -96,6 +127,13 @@ namespace BackEnd.Tests
             var logged = eInvoiceAPI.GenIRNAsync(session, Invoice("GEN-3"), 0, true).Result;
             Assert.True(logged.IsSuccess, logged.TxnOutcome);
             Assert.Contains(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + SharedAPI.JsonLogsFolder), f => File.ReadAllText(f).Contains("\"GEN-3\""));
+
+            session.eInvApiSetting.BaseUrl = Answering(502, GatewayPage);
+            var gateway = eInvoiceAPI.GenIRNAsync(session, Invoice("GEN-4")).Result;
+            Assert.False(gateway.IsSuccess);
+            Assert.Contains("Bad Gateway", gateway.TxnOutcome);
+            session.eInvApiSetting.BaseUrl = Answering(200, NoData);
+            Assert.False(SharedAPI.PostAPIAsync(session, apiMethod.InvoiceApi, "{}").Result.IsSuccess);
         }
 
         [Fact]
@@ -155,6 +193,11 @@ namespace BackEnd.Tests
             Assert.Equal(read.EwbNo.ToString(), cancel.RespObj.ewayBillNo);
             Assert.Equal("CNL", eInvoiceAPI.GetEWBByIRNAsync(session, irn).Result.RespObj.Status);
             Assert.False(eInvoiceAPI.CancelEWBAsync(session, new ReqPlCancelEWB { ewbNo = read.EwbNo }, "CANEWB").Result.IsSuccess);
+
+            session.eInvApiSetting.CancelEwbUrl = Answering(502, GatewayPage);
+            Assert.False(eInvoiceAPI.CancelEWBAsync(session, new ReqPlCancelEWB { ewbNo = read.EwbNo }, "CANEWB").Result.IsSuccess);
+            session.eInvApiSetting.CancelEwbUrl = Answering(200, NoData);
+            Assert.False(SharedAPI.PostAPIWithActionAsync(session, apiMethod.CancelEWB, "CANEWB", "{}").Result.IsSuccess);
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace BelteRio.API {
 				APILogResult = SetAPITxnLogArgs(APIAction, false, response.ErrorMessage ?? "No response obtained from API", string.Empty, string.Empty);
 			if (response.Content.Contains("\"status_cd\":\"0\"") || response.Content.Contains("ProcessStatus\":2")) {
 				GspServer.Response<object> jsonRespGSPErrPl = JsonConvert.DeserializeObject<GspServer.Response<object>>(response.Content);
-				APILogResult = SetAPITxnLogArgs(APIAction, false, details, jsonRespGSPErrPl.error.message, string.Empty);
+				APILogResult = SetAPITxnLogArgs(APIAction, false, jsonRespGSPErrPl.error.message, jsonRespGSPErrPl.error.error_cd, string.Empty);
 				APILogResult.ErrorDetails = new List<RespErrDetailsPl>() { new RespErrDetailsPl() { ErrorCode = jsonRespGSPErrPl.error.error_cd, ErrorMessage = jsonRespGSPErrPl.error.message } };
 				return APILogResult;
 			} else if (response.Content.Contains("ProcessStatus\":3") || response.Content.Contains("\"err_cd\"")) {

@@ -76,7 +76,7 @@ namespace BelteRio.API
       List<eInvoiceAPILoginDetails> ls = (List<eInvoiceAPILoginDetails>) null;
       try
       {
-        ls = JsonConvert.DeserializeObject<List<eInvoiceAPILoginDetails>>(File.ReadAllText(FileName));
+        ls = File.Exists(FileName) ? JsonConvert.DeserializeObject<List<eInvoiceAPILoginDetails>>(File.ReadAllText(FileName)) : new List<eInvoiceAPILoginDetails>();
       }
       catch
       {

@@ -97,8 +97,15 @@ namespace BelteRio.API
                 }
 
                 // The body is deserialized before the success check so that error and info details
-                // can be taken from failed replies too.
-                ApiRespPayload = JsonConvert.DeserializeObject<RespPl>(ApiResponse.Content);
+                // can be taken from failed replies too; a body that isn't JSON, such as a gateway's
+                // error page, leaves them null and the scanned outcome stands.
+                try
+                {
+                    ApiRespPayload = JsonConvert.DeserializeObject<RespPl>(ApiResponse.Content);
+                }
+                catch (JsonException)
+                {
+                }
                 if ((IsSuccess = TxnLogArgs.IsSuccess))
                 {
                     try
@@ -110,8 +117,9 @@ namespace BelteRio.API
                     }
                     catch
                     {
-                        // A reply that cannot be decrypted still leaves IsSuccess true; only the
-                        // outcome message reports the problem, and RespObj keeps its NA value.
+                        // A reply that cannot be decrypted fails the call; the outcome message
+                        // reports the problem, and RespObj keeps its NA value.
+                        IsSuccess = false;
                         ApiOutcomeMsg = StrApiRespJsonDataError;
                     }
                     TxnLogArgs = APITools.SetAPITxnLogArgs(UrlSegments, IsSuccess, ApiOutcomeMsg);
@@ -299,7 +307,13 @@ namespace BelteRio.API
                     return await PostAPIWithActionAsync(EinvSession, UrlSegments, Action, JsonPayload);
                 }
 
-                ApiRespPayload = JsonConvert.DeserializeObject<RespPl>(ApiResponse.Content);
+                try
+                {
+                    ApiRespPayload = JsonConvert.DeserializeObject<RespPl>(ApiResponse.Content);
+                }
+                catch (JsonException)
+                {
+                }
                 if ((IsSuccess = TxnLogArgs.IsSuccess))
                 {
                     try
@@ -309,6 +323,7 @@ namespace BelteRio.API
                     }
                     catch
                     {
+                        IsSuccess = false;
                         ApiOutcomeMsg = StrApiRespJsonDataError;
                     }
                     TxnLogArgs = APITools.SetAPITxnLogArgs(UrlSegments, IsSuccess, ApiOutcomeMsg);

@@ -292,7 +292,8 @@ namespace BelteRio.API
 
         // The QR image encodes the whole SignedQRCode JWT string, not the decoded fields. That JWT
         // is the text a scanner is expected to read.
-        respPlOfGenIRN.QrCodeImage = new System.Drawing.Bitmap(barcodeWriter.Write(respPlOfGenIRN.SignedQRCode));
+        using (var image = barcodeWriter.Write(respPlOfGenIRN.SignedQRCode))
+            respPlOfGenIRN.QrCodeImage = new System.Drawing.Bitmap(image);
 
         return respPlOfGenIRN;
     }
@@ -737,9 +738,12 @@ namespace BelteRio.API
             // The response bytes must be a GDI+-readable image. Anything else throws in the Bitmap
             // constructor and is reported as a failure.
             byte[] ImageBytes = client.DownloadData(request);
+            // GDI+ needs a bitmap's stream for the bitmap's whole life, so the one kept is a copy
+            // made before the stream is closed.
             using (var ms = new MemoryStream(ImageBytes))
+            using (var image = new Bitmap(ms))
             {
-                txnRespWithObj.RespObj = new Bitmap(ms);
+                txnRespWithObj.RespObj = new Bitmap(image);
             }
             txnRespWithObj.IsSuccess = true;
             txnRespWithObj.TxnOutcome = apiErrorCodes.NoErrors;

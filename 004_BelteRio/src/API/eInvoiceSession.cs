@@ -123,9 +123,9 @@ namespace BelteRio.API
             if (!IsAuthApi)
                 request.AddHeader("Auth-Token", eInvApiLoginDetails.AuthToken);
             // A caller-supplied Accept parameter is kept; the default is added only when none
-            // exists.
+            // exists, with the assembly version as a parameter of its own after the charset.
             if (request.Parameters.FirstOrDefault(x => x.Name == "Accept") == null)
-                request.AddHeader("Accept", "application/mil.gov.in.taxprogsp.einv-v1.1+json;charset=UTF-8" + Assembly.GetExecutingAssembly().GetName().Version.ToString());
+                request.AddHeader("Accept", "application/mil.gov.in.taxprogsp.einv-v1.1+json;charset=UTF-8;version=" + Assembly.GetExecutingAssembly().GetName().Version.ToString());
             request.AddHeader("aspid", eInvApiSetting.AspUserId);
             request.AddHeader("password", eInvApiSetting.AspPassword);
             request.AddHeader("Gspappid", eInvApiLoginDetails.IRP.ToString());
