@@ -58,6 +58,9 @@ namespace DateValidation
         {
             try
             {
+                // A blank cell is left as it is, as a blank text box is.
+                if (Convert.ToString(Grd[IntColumnIndex, IntRowIndex].Value).Trim() == "")
+                    return;
                 int indx;
                 int intYear = System.DateTime.Now.Year;
                 int intMonths = System.DateTime.Now.Month;
@@ -169,8 +172,9 @@ namespace DateValidation
                     strYear = intYear.ToString();
                 }
                 // Throws for a non-numeric part or an impossible date such as 31/02. The catch
-                // block then handles it.
-                DateTime dt = new DateTime(Convert.ToInt32(strYear), Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
+                // block then handles it. A one- or two-digit year is already this century's here,
+                // so year "00" is 2000.
+                DateTime dt = new DateTime(Convert.ToInt32(strYear) + (strYear.Length == 2 || strYear.Length == 1 ? 2000 : 0), Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
 
                 string D = "01/01/1999";
 
@@ -188,11 +192,11 @@ namespace DateValidation
 
 
                 // A one- or two-digit year is moved into this century. Worked example: "5/3/21"
-                // gives day "05", month "03" and year "21", so DateTime(21,3,5) becomes 2021 and
-                // the cell shows "05/03/2021".
+                // gives day "05", month "03" and year "21", so the year is 2021 and the cell shows
+                // "05/03/2021".
                 if (strYear.Length == 2 || strYear.Length == 1)
                 {
-                    intYear = Convert.ToInt32(dt.Year) + 2000;
+                    intYear = Convert.ToInt32(strYear) + 2000;
                     dt = new DateTime(intYear, Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
                 }
                 else if (dt.Year < dt1.Year)
@@ -330,8 +334,9 @@ namespace DateValidation
                         strYear = intYear.ToString();
                     }
                     // Throws for a non-numeric part or an impossible date, which sends control to
-                    // the catch block.
-                    DateTime dt = new DateTime(Convert.ToInt32(strYear), Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
+                    // the catch block. A one- or two-digit year is already this century's here, so
+                    // year "00" is 2000.
+                    DateTime dt = new DateTime(Convert.ToInt32(strYear) + (strYear.Length == 2 || strYear.Length == 1 ? 2000 : 0), Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
 
                     string D = "01/01/1999";
 
@@ -352,7 +357,7 @@ namespace DateValidation
                     // text reads "09/12/2005".
                     if (strYear.Length == 2 || strYear.Length == 1)
                     {
-                        intYear = Convert.ToInt32(dt.Year) + 2000;
+                        intYear = Convert.ToInt32(strYear) + 2000;
                         dt = new DateTime(intYear, Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
                     }
                     else if (dt.Year < dt1.Year)
