@@ -23,13 +23,13 @@ namespace BelteRio.API
     /// </summary>
     public static DateTime FYStartDate(string strFY)
     {
-      return DateTime.ParseExact("01/04/" + strFY.Substring(0, 4), "dd/MM/yyyy", (IFormatProvider) null);
+      return DateTime.ParseExact("01/04/" + strFY.Substring(0, 4), "dd/MM/yyyy", null);
     }
 
     public static DateTime FYEndDate(string strFY)
     {
       // Characters 5 to 8 are the second year, so the input needs at least nine characters.
-      return DateTime.ParseExact("31/03/" + strFY.Substring(5, 4), "dd/MM/yyyy", (IFormatProvider) null);
+      return DateTime.ParseExact("31/03/" + strFY.Substring(5, 4), "dd/MM/yyyy", null);
     }
 
     public static eInvoiceAPISetting LoadAPISetting(string FileName = "E_InvoiceApiSetting.json")
@@ -49,13 +49,13 @@ namespace BelteRio.API
         try
         {
           List<eInvoiceAPILoginDetails> ls = JsonConvert.DeserializeObject<List<eInvoiceAPILoginDetails>>(File.ReadAllText(FileName));
-          return ls.Any<eInvoiceAPILoginDetails>((Func<eInvoiceAPILoginDetails, bool>) (e => e.IRP == SelIrp)) ? ls.Find((Predicate<eInvoiceAPILoginDetails>) (e => e.IRP == SelIrp)) : new eInvoiceAPILoginDetails() { IRP = SelIrp };
+          return ls.Any(e => e.IRP == SelIrp) ? ls.Find(e => e.IRP == SelIrp) : new eInvoiceAPILoginDetails() { IRP = SelIrp };
         }
         catch
         {
-          eInvoiceAPILoginDetails invoiceApiLoginDetails = JsonConvert.DeserializeObject<eInvoiceAPILoginDetails>(File.ReadAllText(FileName));
-          invoiceApiLoginDetails.IRP = SelIrp;
-          return invoiceApiLoginDetails;
+          eInvoiceAPILoginDetails loginDetails = JsonConvert.DeserializeObject<eInvoiceAPILoginDetails>(File.ReadAllText(FileName));
+          loginDetails.IRP = SelIrp;
+          return loginDetails;
         }
       }
       else
@@ -66,14 +66,14 @@ namespace BelteRio.API
       eInvoiceAPISetting ApiSetting,
       string FileName = "E_InvoiceApiSetting.json")
     {
-      File.WriteAllText(FileName, JsonConvert.SerializeObject((object) ApiSetting, Formatting.Indented));
+      File.WriteAllText(FileName, JsonConvert.SerializeObject(ApiSetting, Formatting.Indented));
     }
 
     public static void SaveAPILoginDetails(
       eInvoiceAPILoginDetails ApiLoginDetails,
       string FileName = "E_InvoiceApiLoginDetails.json")
     {
-      List<eInvoiceAPILoginDetails> ls = (List<eInvoiceAPILoginDetails>) null;
+      List<eInvoiceAPILoginDetails> ls = null;
       try
       {
         ls = File.Exists(FileName) ? JsonConvert.DeserializeObject<List<eInvoiceAPILoginDetails>>(File.ReadAllText(FileName)) : new List<eInvoiceAPILoginDetails>();
@@ -87,26 +87,24 @@ namespace BelteRio.API
       {
         ls = new List<eInvoiceAPILoginDetails>();
         string jsonValue = File.ReadAllText(FileName);
-        eInvoiceAPILoginDetails invoiceApiLoginDetails1 = JsonConvert.DeserializeObject<eInvoiceAPILoginDetails>(jsonValue);
-        eInvoiceAPILoginDetails invoiceApiLoginDetails2 = JsonConvert.DeserializeObject<eInvoiceAPILoginDetails>(jsonValue);
-        invoiceApiLoginDetails1.IRP = 1;
-        ls.Add(invoiceApiLoginDetails1);
-        invoiceApiLoginDetails2.IRP = 2;
-        ls.Add(invoiceApiLoginDetails2);
+        eInvoiceAPILoginDetails irp1LoginDetails = JsonConvert.DeserializeObject<eInvoiceAPILoginDetails>(jsonValue);
+        eInvoiceAPILoginDetails irp2LoginDetails = JsonConvert.DeserializeObject<eInvoiceAPILoginDetails>(jsonValue);
+        irp1LoginDetails.IRP = 1;
+        ls.Add(irp1LoginDetails);
+        irp2LoginDetails.IRP = 2;
+        ls.Add(irp2LoginDetails);
       }
       // An entry with the same IRP is replaced in place, keeping list order; otherwise the new one
       // is appended.
-      if (!ls.Any<eInvoiceAPILoginDetails>((Func<eInvoiceAPILoginDetails, bool>) (e => e.IRP == ApiLoginDetails.IRP)))
+      if (!ls.Any(e => e.IRP == ApiLoginDetails.IRP))
         ls.Add(ApiLoginDetails);
       else
       {
-        eInvoiceAPILoginDetails DestnApiLoginDetail = ls.Where<eInvoiceAPILoginDetails>((Func<eInvoiceAPILoginDetails, bool>) (e => e.IRP == ApiLoginDetails.IRP)).First<eInvoiceAPILoginDetails>();
-        int index = ls.FindIndex((Predicate<eInvoiceAPILoginDetails>) (e => e.IRP == ApiLoginDetails.IRP));
-        DestnApiLoginDetail = ApiLoginDetails;
+        int index = ls.FindIndex(e => e.IRP == ApiLoginDetails.IRP);
         if (index != -1)
-          ls[index] = DestnApiLoginDetail;
+          ls[index] = ApiLoginDetails;
       }
-      File.WriteAllText(FileName, JsonConvert.SerializeObject((object) ls, Formatting.Indented));
+      File.WriteAllText(FileName, JsonConvert.SerializeObject(ls, Formatting.Indented));
     }
   }
 }
