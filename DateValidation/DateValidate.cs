@@ -42,8 +42,7 @@ namespace DateValidation
         private void ToValidate(System.Windows.Forms.TextBox txt, System.Windows.Forms.KeyPressEventArgs e)
         {
 
-            // Character 13 is the carriage return sent by the Enter key.
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 DateLogic(txt);
             }
@@ -176,18 +175,15 @@ namespace DateValidation
                 // so year "00" is 2000.
                 DateTime dt = new DateTime(Convert.ToInt32(strYear) + (strYear.Length == 2 || strYear.Length == 1 ? 2000 : 0), Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
 
-                string D = "01/01/1999";
+                string strBaseDate = "01/01/1999";
 
-                DateTime dt1 = Convert.ToDateTime(D);
-                int Y = dt1.Year;
-
-                int Y1 = dt.Year;
+                DateTime dtBase = Convert.ToDateTime(strBaseDate);
 
 
-                if (dt1.Year < dt.Year)
+                if (dtBase.Year < dt.Year)
                 {
-                    String month = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
-                    Grd[IntColumnIndex, IntRowIndex].Value =  month.ToString();
+                    String strDate = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
+                    Grd[IntColumnIndex, IntRowIndex].Value = strDate;
                 }
 
 
@@ -199,10 +195,10 @@ namespace DateValidation
                     intYear = Convert.ToInt32(strYear) + 2000;
                     dt = new DateTime(intYear, Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
                 }
-                else if (dt.Year < dt1.Year)
+                else if (dt.Year < dtBase.Year)
                 {
-                    String month = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
-                    Grd[IntColumnIndex, IntRowIndex].Value = month.ToString();
+                    String strDate = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
+                    Grd[IntColumnIndex, IntRowIndex].Value = strDate;
                 }
 
 
@@ -338,18 +334,15 @@ namespace DateValidation
                     // year "00" is 2000.
                     DateTime dt = new DateTime(Convert.ToInt32(strYear) + (strYear.Length == 2 || strYear.Length == 1 ? 2000 : 0), Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
 
-                    string D = "01/01/1999";
+                    string strBaseDate = "01/01/1999";
 
-                    DateTime dt1 = Convert.ToDateTime(D);
-                    int Y = dt1.Year;
-
-                    int Y1 = dt.Year;
+                    DateTime dtBase = Convert.ToDateTime(strBaseDate);
 
 
-                    if (dt1.Year < dt.Year)
+                    if (dtBase.Year < dt.Year)
                     {
-                        String month = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
-                        txt.Text = month.ToString();
+                        String strDate = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
+                        txt.Text = strDate;
                     }
 
 
@@ -360,10 +353,10 @@ namespace DateValidation
                         intYear = Convert.ToInt32(strYear) + 2000;
                         dt = new DateTime(intYear, Convert.ToInt32(strMonths), Convert.ToInt32(strDays));
                     }
-                    else if (dt.Year < dt1.Year)
+                    else if (dt.Year < dtBase.Year)
                     {
-                        String month = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
-                        txt.Text = month.ToString();
+                        String strDate = String.Format("{0:dd/MM/yyyy}", dt.ToShortDateString());
+                        txt.Text = strDate;
                     }
                     // This assignment decides the final text, overriding any text written earlier
                     // in this method.
