@@ -56,12 +56,7 @@ namespace SolroNor
         /// </summary>
         public static string GetDateInddMMyyyy(string date)
         {
-            DateTime _DateTime = new DateTime();
-            _DateTime = Convert.ToDateTime(date);
-
-            int Year = _DateTime.Year;
-            int Month = _DateTime.Month;
-            int Day = _DateTime.Day;
+            DateTime _DateTime = Convert.ToDateTime(date);
 
             date = Convert.ToString(_DateTime.Day).Trim().PadLeft(2, '0') + Define.CONST_HOPHEN
                  + Convert.ToString(_DateTime.Month).Trim().PadLeft(2, '0') + Define.CONST_HOPHEN
