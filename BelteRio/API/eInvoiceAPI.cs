@@ -66,12 +66,12 @@ namespace BelteRio.API
                 eInvAuthReq.ForceRefreshAccessToken = ForceRefreshAccessToken;
 
                     // Generate the App Key
-                    byte[] AppKeyr = TPCrypto.GenAesKey();
+                    byte[] AppKey = TPCrypto.GenAesKey();
                     // A fresh AES key is generated on every call and stored on the login details
-                    // before the request goes out. Line 102 decrypts the returned Sek with this
+                    // before the request goes out. The returned Sek is decrypted below with this
                     // stored key, so it must hold the key that was sent in this same request.
-                    eInvSession.eInvApiLoginDetails.AppKey = Convert.ToBase64String(AppKeyr);
-                    eInvAuthReq.AppKey = Convert.ToBase64String(AppKeyr);
+                    eInvSession.eInvApiLoginDetails.AppKey = Convert.ToBase64String(AppKey);
+                    eInvAuthReq.AppKey = Convert.ToBase64String(AppKey);
                
                 eInvAuthReq.Password = eInvSession.eInvApiLoginDetails.Password;
 
@@ -100,12 +100,10 @@ namespace BelteRio.API
                 {
                     try
                     {
-                        RespAuthPl RespAuth = new RespAuthPl();
-
-                        RespAuth = JsonConvert.DeserializeObject<RespAuthPl>(response.Content);
-                        // This comparison must run before line 101 overwrites AuthToken. The
-                        // message also reads the old expiry, so it must come before line 100
-                        // replaces it.
+                        RespAuthPl RespAuth = JsonConvert.DeserializeObject<RespAuthPl>(response.Content);
+                        // This comparison must run before AuthToken is overwritten below. The
+                        // message also reads the old expiry, so it must come before that is
+                        // replaced too.
                         if (RespAuth.Data.AuthToken == eInvSession.eInvApiLoginDetails.AuthToken)
                         {
                             txnLogArgs.OutcomeMsg = "Existing Auth token is still valid till" + eInvSession.eInvApiLoginDetails.E_InvoiceTokenExp.ToString();
@@ -170,7 +168,6 @@ namespace BelteRio.API
                 txnRespWithObj = new TxnRespWithObj<RespPlGenIRN>();
                 try
                 {
-                    respPlGenIRN = new RespPlGenIRN();
                     // On success, RespObj carries the decoded signed invoice, the decoded QR data
                     // and the QR image.
                     respPlGenIRN = ParseIrnResp(res.RespObj, QrCodeSize);
@@ -258,17 +255,16 @@ namespace BelteRio.API
     /// 2) Parse SignedQRCode JWT and save the Payload, Issuer to the IRN Response POCO
     /// 3) Using Zxing Library, Generate the QR Code Image for rendering as an IRN copy/signed Inv QR Code
     /// </summary>
-    public static RespPlGenIRN ParseIrnResp(string RespContent, int QrCodeSiz)
+    public static RespPlGenIRN ParseIrnResp(string RespContent, int QrCodeSize)
     {
         // The response must contain both the SignedInvoice and SignedQRCode JWTs. A missing one
         // makes the parse throw, and every caller catches that.
         RespPlGenIRN respPlOfGenIRN = JsonConvert.DeserializeObject<RespPlGenIRN>(RespContent);
         // data is coming in JWT format
         string SignedInvoicePayload = JWT.Payload(respPlOfGenIRN.SignedInvoice);
-        ExtractedRespGenIRN ExtractedSignedInvoice = new API.ExtractedRespGenIRN();
         // The JWT payload holds a "data" member that is itself a JSON string, so it is
         // deserialized a second time into the typed invoice data.
-        ExtractedSignedInvoice = JsonConvert.DeserializeObject<ExtractedRespGenIRN>(SignedInvoicePayload);
+        ExtractedRespGenIRN ExtractedSignedInvoice = JsonConvert.DeserializeObject<ExtractedRespGenIRN>(SignedInvoicePayload);
         respPlOfGenIRN.ExtractedSignedInvoiceData = JsonConvert.DeserializeObject<RespGenIRNInvData>(ExtractedSignedInvoice.data);
         respPlOfGenIRN.JwtIssuer = ExtractedSignedInvoice.iss;
 
@@ -282,8 +278,8 @@ namespace BelteRio.API
         {
             DisableECI = true,
             CharacterSet = "UTF-8",
-            Width = QrCodeSiz,
-            Height = QrCodeSiz
+            Width = QrCodeSize,
+            Height = QrCodeSize
         };
 
         var barcodeWriter = new ZXing.BarcodeWriter();
@@ -305,7 +301,7 @@ namespace BelteRio.API
     {
         bool Success = false;
         string OutcomeMsg = "";
-        RespPlCancelIRN respPlGenIRN = new RespPlCancelIRN();
+        RespPlCancelIRN respPlCancelIRN = new RespPlCancelIRN();
         TxnRespWithObj<RespPlCancelIRN> txnRespWithObj = null;
 
 
@@ -320,8 +316,8 @@ namespace BelteRio.API
             {
                 // If this parse fails, RespObj stays null and TxnOutcome is set to empty, so the
                 // only failure signal is IsSuccess.
-                respPlGenIRN = JsonConvert.DeserializeObject<RespPlCancelIRN>(res.RespObj);
-                txnRespWithObj.RespObj = respPlGenIRN;
+                respPlCancelIRN = JsonConvert.DeserializeObject<RespPlCancelIRN>(res.RespObj);
+                txnRespWithObj.RespObj = respPlCancelIRN;
                 txnRespWithObj.IsSuccess = Success;
                 txnRespWithObj.TxnOutcome = OutcomeMsg;
             }
@@ -336,10 +332,10 @@ namespace BelteRio.API
             // On a failed cancel, RespObj is an empty object, but the portal's error and info
             // details are not copied into the result.
             txnRespWithObj = new TxnRespWithObj<RespPlCancelIRN>();
-            respPlGenIRN = new RespPlCancelIRN();
+            respPlCancelIRN = new RespPlCancelIRN();
             txnRespWithObj.IsSuccess = false;
             txnRespWithObj.TxnOutcome = OutcomeMsg;
-            txnRespWithObj.RespObj = respPlGenIRN;
+            txnRespWithObj.RespObj = respPlCancelIRN;
         }
 
         return txnRespWithObj;
@@ -367,7 +363,6 @@ namespace BelteRio.API
             txnRespWithObj = new TxnRespWithObj<RespPlGenIRN>();
             try
             {
-                respPlGenIRN = new RespPlGenIRN();
                 respPlGenIRN = ParseIrnResp(res.RespObj, QrCodeSize);
                 txnRespWithObj.RespObj = respPlGenIRN;
                 txnRespWithObj.IsSuccess = Success;
@@ -560,7 +555,6 @@ namespace BelteRio.API
             txnRespWithObj = new TxnRespWithObj<RespPlCancelEWB>();
             try
             {
-                respPlCancelEWB = new RespPlCancelEWB();
                 respPlCancelEWB = JsonConvert.DeserializeObject<RespPlCancelEWB>(res.RespObj);
                 txnRespWithObj.RespObj = respPlCancelEWB;
                 txnRespWithObj.IsSuccess = Success;
@@ -609,7 +603,6 @@ namespace BelteRio.API
     {
         VerifyRespPl verifyRespPl = null;
         TxnRespWithObj<VerifyRespPl> txnRespWithObj = null;
-        string ResonseMessage = "";
         bool Success = false;
 
         // The call goes straight to the GSP base URL with ASP credentials in the headers,
@@ -639,7 +632,6 @@ namespace BelteRio.API
         catch(Exception ex)
         {
             Success = false;
-            ResonseMessage = ex.Message;
             if (txnRespWithObj == null)
                 txnRespWithObj = new TxnRespWithObj<VerifyRespPl>();
             txnRespWithObj.IsSuccess = Success;
