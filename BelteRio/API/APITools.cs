@@ -101,17 +101,17 @@ namespace BelteRio.API {
 				//Avoid Trailing ';'
 				if (msg.EndsWith(";")) msg = msg.Substring(0, msg.Length - 1);
 
-				TxnRespWithObj<eInvoiceSession> txnRespWithOjb = new TxnRespWithObj<eInvoiceSession>() { IsSuccess = false };
+				TxnRespWithObj<eInvoiceSession> txnRespWithObj = new TxnRespWithObj<eInvoiceSession>() { IsSuccess = false };
 				// Even after a successful refresh, IsSuccess stays false, so the caller still sees
 				// this call as failed.
 				if (isTokenExpired) {
-					txnRespWithOjb = await eInvoiceAPI.GetAuthTokenAsync(eInvSession, false);
-					if (txnRespWithOjb.IsSuccess) APILogResult = SetAPITxnLogArgs(APIAction, false, ":ARI1005", "Auth Token Refreshed", null);
-					else APILogResult = SetAPITxnLogArgs(APIAction, false, details + ": ARI1005 : Auth Token Refresh Failed! --> " + txnRespWithOjb.TxnOutcome, msg, string.Empty);
+					txnRespWithObj = await eInvoiceAPI.GetAuthTokenAsync(eInvSession, false);
+					if (txnRespWithObj.IsSuccess) APILogResult = SetAPITxnLogArgs(APIAction, false, ":ARI1005", "Auth Token Refreshed", null);
+					else APILogResult = SetAPITxnLogArgs(APIAction, false, details + ": ARI1005 : Auth Token Refresh Failed! --> " + txnRespWithObj.TxnOutcome, msg, string.Empty);
 				} else APILogResult = SetAPITxnLogArgs(APIAction, false, details, msg, string.Empty);
 
 				jsonRespPl = null;
-				txnRespWithOjb = null;
+				txnRespWithObj = null;
 
 			} else if (response.Content.Contains("\"Status\":1,") || response.Content.Contains("KYC SERVICE SUCCESSFUL")) {
 				APILogResult = new APITxnLogArgs() {

@@ -50,7 +50,6 @@ namespace BelteRio.API
             String TargetUrl = NA;
             ReqPl ApiReqPayload = new ReqPl();
             RespPl ApiRespPayload = null;
-            RespPlGenIRN ApiRespPayloadData = new RespPlGenIRN();
             APITxnLogArgs TxnLogArgs = null;
             String ApiRawResponse = NA;
             TxnResp TxnData = await EinvSession.StartAPITxn();
@@ -267,7 +266,6 @@ namespace BelteRio.API
             String TargetUrl = NA;
             ReqPlWithAction ApiReqPayload = new ReqPlWithAction();
             RespPl ApiRespPayload = null;
-            RespPlGenIRN ApiRespPayloadData = new RespPlGenIRN();
             APITxnLogArgs TxnLogArgs = null;
             String ApiRawResponse = NA;
             TxnResp TxnData = await EinvSession.StartAPITxn();
