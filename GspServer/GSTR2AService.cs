@@ -24,8 +24,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<B2b>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.b2b;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.b2b;
       }
       return obj;
     }
@@ -38,8 +38,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Cdnr>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.cdn;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.cdn;
       }
       return obj;
     }
@@ -54,8 +54,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Impg>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.impg;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.impg;
       }
       return obj;
     }
@@ -69,8 +69,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Impgsez>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.impgsez;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.impgsez;
       }
       return obj;
     }
@@ -83,8 +83,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Isd>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.isd;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.isd;
       }
       return obj;
     }
@@ -98,8 +98,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Tc>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.tcs;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.tcs;
       }
       return obj;
     }
@@ -112,8 +112,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Td>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.tds;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.tds;
       }
       return obj;
     }
@@ -126,8 +126,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<B2b>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.b2ba;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.b2ba;
       }
       return obj;
     }
@@ -141,8 +141,8 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<List<Cdnr>>>(res);
-        var GSTR2A = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
-        obj.data = GSTR2A.cdna;
+        var Gstr2a = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR2A>(res);
+        obj.data = Gstr2a.cdna;
       }
       return obj;
     }

@@ -22,8 +22,7 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<GSTR3B>>(res);
-        var GSTR3B = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR3B>(res);
-        obj.data = GSTR3B;
+        obj.data = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR3B>(res);
       }
       return obj;
     }
@@ -37,8 +36,7 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<GSTR3BAutoCalc>>(res);
-        var GSTR3BAutoCalc = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR3BAutoCalc>(res);
-        obj.data = GSTR3BAutoCalc;
+        obj.data = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR3BAutoCalc>(res);
       }
       return obj;
     }

@@ -23,8 +23,7 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<GSTR9>>(res);
-        var GSTR9 = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR9>(res);
-        obj.data = GSTR9;
+        obj.data = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR9>(res);
       }
       return obj;
     }
@@ -38,8 +37,7 @@ namespace GspServer
       if (res != "")
       {
         obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<GSTR9>>(res);
-        var GSTR9 = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR9>(res);
-        obj.data = GSTR9;
+        obj.data = Newtonsoft.Json.JsonConvert.DeserializeObject<GSTR9>(res);
       }
       return obj;
     }
