@@ -205,7 +205,6 @@ namespace BelteRio.API
     {
         bool Success = false;
         string OutcomeMsg = ""; ;
-        RespPlGenIRN respPlGenIRN = null;
         TxnRespWithObj<RespPlGenIRN> txnRespWithObj = null;
 
 
