@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using System.Data;
 namespace DateValidation
 {
     /// <summary>
@@ -10,20 +9,15 @@ namespace DateValidation
     /// </summary>
     public class DateValidate
     {
-        DataTable dt = new DataTable();
         int intYear;
         int intMonths;
-        int intDays;
         String strDays;
         String strMonths;
         String strYear;
         int idx = 0;
-        int cnt = 0;
         bool bldays;
         bool blMonths;
         bool blYear;
-        String strMax;
-        String strIncrements;
         /// <summary>
         /// Call from a text box KeyPress handler. The date is checked and rewritten only when Enter
         /// is pressed; other keys pass through untouched.
